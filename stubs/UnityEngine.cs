@@ -1,5 +1,5 @@
 // A plain stand-in for the Unity engine, which can't be had here: only the members that src/ calls,
-// plus Engine, Input's setters and Physics' colliders, with which the example plays the engine's part.
+// plus Engine (scenes and frames), Input.mouseDown and BoxCollider, with which the example plays the engine's part.
 // Vector3, Quaternion and Matrix4x4 are handed on to System.Numerics.
 global using Vector3 = System.Numerics.Vector3;
 global using Quaternion = System.Numerics.Quaternion;
