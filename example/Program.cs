@@ -18,7 +18,7 @@ public static class Program {
 				Console.WriteLine("button=" + button + " cam_pos=" + cam.cam_pos
 					+ " heading=" + Scenes.Heading(cam.transform.rotation)
 					+ " viewpoint=" + Scenes.Heading(GameObject.Find("pos" + cam.cam_pos).transform.rotation)
-					+ Sprite("Lock") + Sprite("select_s") + Sprite("unlock_num")
+					+ " Lock=" + Scenes.Sprite("Lock") + " select_s=" + Scenes.Sprite("select_s") + " unlock_num=" + Scenes.Sprite("unlock_num")
 					+ " selected_car=" + cam.saves.selected_car + " level=" + Application.loadedLevelName
 					+ " volume=" + AudioListener.volume);
 			}
@@ -26,7 +26,7 @@ public static class Program {
 		case "levels":
 			Scenes.Levels(int.Parse(rest[0]));
 			Engine.Frame();
-			Console.WriteLine("active=" + Active("lvl") + " timeScale=" + Time.timeScale);
+			Console.WriteLine("active=" + Active("lvl", 15) + " timeScale=" + Time.timeScale);
 			return 0;
 		case "cams":
 			Scenes.Cams();
@@ -34,7 +34,7 @@ public static class Program {
 				float[] xyz = point.Split(',').Select(float.Parse).ToArray();
 				GameObject.Find("Car1Prefab").transform.position = new Vector3(xyz[0], xyz[1], xyz[2]);
 				Engine.Frame();
-				Console.WriteLine("car=" + point + " active=" + Active("cam"));
+				Console.WriteLine("car=" + point + " active=" + Active("cam", 21));
 			}
 			return 0;
 		case "flight":
@@ -73,13 +73,9 @@ public static class Program {
 			+ " rotateAngle=" + Round(item.rotateAngle) + " SrotateAngle=" + Round(item.SrotateAngle));
 	}
 
-	static string Sprite (string name) {
-		return " " + name + "=" + GameObject.Find(name).GetComponent<UISprite>().spriteName;
-	}
-
-	// The names of the active objects whose names start with prefix.
-	static string Active (string prefix) {
-		return string.Join(",", Enumerable.Range(1, 21).Select(i => GameObject.Find(prefix + i)).Where(g => g != null).Select(g => g.name));
+	// The names of the active objects among prefix1…prefix{count}.
+	static string Active (string prefix, int count) {
+		return string.Join(",", Enumerable.Range(1, count).Select(i => GameObject.Find(prefix + i)).Where(g => g != null).Select(g => g.name));
 	}
 
 	static string Round (float value) {

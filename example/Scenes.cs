@@ -97,6 +97,11 @@ public static class Scenes {
 		for (int i = 0; i < count; i++) Engine.Frame();
 	}
 
+	// The sprite that the UISprite on the named object shows.
+	public static string Sprite (string name) {
+		return GameObject.Find(name).GetComponent<UISprite>().spriteName;
+	}
+
 	// The heading of a turn about y, in whole degrees from 0 to 359.
 	public static int Heading (Quaternion rotation) {
 		return ((int)Math.Round(2 * Math.Atan2(rotation.Y, rotation.W) * Mathf.Rad2Deg) + 720) % 360;

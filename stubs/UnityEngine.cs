@@ -116,7 +116,7 @@ public static class Input {
 	}
 }
 
-public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+public enum TouchPhase { Began, Moved, Ended }
 
 public struct Touch {
 	public Vector2 position;

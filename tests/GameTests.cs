@@ -101,6 +101,6 @@ public class GameTests {
 	}
 
 	static string[] Sprites () {
-		return Array.ConvertAll(new[] { "Lock", "select_s", "unlock_num" }, name => GameObject.Find(name).GetComponent<UISprite>().spriteName);
+		return Array.ConvertAll(new[] { "Lock", "select_s", "unlock_num" }, Scenes.Sprite);
 	}
 }
