@@ -63,7 +63,7 @@ public class RotatableGuiItem : MonoBehaviour {
 					}
 				}
 			//Reseting evertyhing.
-			}else if(touch.phase == TouchPhase.Ended && wheel.HitTest(touch.position)){
+			}else if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled){
 				rotating = false;
 				angle = 0;
 				jangle = 0;

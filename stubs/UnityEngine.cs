@@ -116,7 +116,7 @@ public static class Input {
 	}
 }
 
-public enum TouchPhase { Began, Moved, Ended }
+public enum TouchPhase { Began, Moved, Ended, Canceled }
 
 public struct Touch {
 	public Vector2 position;

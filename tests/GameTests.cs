@@ -98,6 +98,15 @@ public class GameTests {
 		Assert.Equal(0, item.rotateAngle);
 		Scenes.Frames(4);
 		Assert.Equal(0, item.SrotateAngle);
+		// A finger dragged off the wheel and lifted, or a cancelled touch, lets the wheel go too.
+		foreach (TouchPhase end in new[] { TouchPhase.Ended, TouchPhase.Canceled }) {
+			Scenes.Touch(TouchPhase.Began, new Vector2(315, 215));
+			Scenes.Touch(TouchPhase.Moved, new Vector2(265, 128));
+			Scenes.Touch(end, new Vector2(600, 400));
+			Assert.Equal(0, item.jangle);
+			Scenes.Frames(4);
+			Assert.Equal(0, item.SrotateAngle);
+		}
 	}
 
 	static string[] Sprites () {
