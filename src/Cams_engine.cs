@@ -53,7 +53,7 @@ public class Cams_engine : MonoBehaviour {
 	 
 	if((Dist < newDist) || newDist == 0 ){ 
 	newDist = Dist;
-	cam_selected = (GameObject) this.GetType().GetField("cam" + i).GetValue(this);
+	cam_selected = temp;
 	 
 	 
 	}
