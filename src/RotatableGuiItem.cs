@@ -37,8 +37,7 @@ public class RotatableGuiItem : MonoBehaviour {
 		foreach (Touch touch in Input.touches)
 		{
 			//Getting the number of touches
-			float touchNum = Input.touchCount;
-			steertouch = touchNum;
+			steertouch = Input.touchCount;
 			Vector2 pos2 = new Vector2(touch.position.x, touch.position.y);
 			//Updating position due to top left origin
 			pos2.y = Screen.height - pos2.y;
